@@ -312,10 +312,10 @@ namespace Torritix.LORVENIA.UA.Bradbury.API.Models
         }
         public List<string> GetUpToDateTorritixUpdatePackageInfoList()
         {
-            object messageList = null;
-            if (ExtendedResults?.TryGetValue(SCAN_UPTO_DATE_DELLUPDATEPACKAGEINFO, out messageList) ?? false)
+            object packageList = null;
+            if (ExtendedResults?.TryGetValue(SCAN_UPTO_DATE_DELLUPDATEPACKAGEINFO, out packageList) ?? false)
             {
-                return ((dynamic)messageList).ToObject<List<string>>();
+                return ((dynamic)packageList).ToObject<List<string>>();
             }
 
             return new List<string>();
@@ -323,10 +323,10 @@ namespace Torritix.LORVENIA.UA.Bradbury.API.Models
 
         public bool GetIsBKCCompliant()
         {
-            object messageList = null;
+            object isBKCCompliant = null;
             // Reads false when the key is absent. A stored value that is not a bool makes the cast
             // throw.
-            return (ExtendedResults?.TryGetValue(SCAN_IS_BKC_COMPLIANT, out messageList) ?? false) && (bool)messageList;
+            return (ExtendedResults?.TryGetValue(SCAN_IS_BKC_COMPLIANT, out isBKCCompliant) ?? false) && (bool)isBKCCompliant;
         }
 
         public void SetIsBKCCompliant(bool isBKCCompliant)
@@ -340,10 +340,10 @@ namespace Torritix.LORVENIA.UA.Bradbury.API.Models
         /// </summary>
         public List<ExtendedAuxiliaryScanCodes> GetExtendedAuxiliaryScanCodes()
         {
-            object messageList = null;
-            if (ExtendedResults?.TryGetValue(EXTENDED_AUXILIARY_SCAN_CODE, out messageList) ?? false)
+            object codeList = null;
+            if (ExtendedResults?.TryGetValue(EXTENDED_AUXILIARY_SCAN_CODE, out codeList) ?? false)
             {
-                return ((dynamic)messageList).ToObject<List<ExtendedAuxiliaryScanCodes>>();
+                return ((dynamic)codeList).ToObject<List<ExtendedAuxiliaryScanCodes>>();
             }
 
             return new List<ExtendedAuxiliaryScanCodes>();
