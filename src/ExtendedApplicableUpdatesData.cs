@@ -225,10 +225,7 @@ namespace Torritix.LORVENIA.UA.Bradbury.API.Models
 
             if (ExtendedResults?.TryGetValue(SCAN_AUX_RETURN_FLAGS, out actualFlags) ?? false)
             {
-                actualFlags = Convert.ToUInt32(actualFlags);
-                uint flagValue = (uint)flags;
-
-                return ((uint)actualFlags & flagValue) != 0;
+                return (Convert.ToUInt32(actualFlags) & (uint)flags) != 0;
             }
 
             return false;
@@ -245,21 +242,20 @@ namespace Torritix.LORVENIA.UA.Bradbury.API.Models
 
             if (ExtendedResults?.TryGetValue(SCAN_AUX_RETURN_FLAGS, out flatValue) ?? false)
             {
-                flatValue = Convert.ToUInt32(flatValue);
-                uint flatValueUint = (uint)flatValue;
+                uint flatValueUint = Convert.ToUInt32(flatValue);
                 if (flatValueUint == 0)
                 {
                     return resultList;
                 }
 
-                foreach (var enumerationValue in Enum.GetValues(typeof(AuxiliaryScanCodes)))
+                foreach (AuxiliaryScanCodes enumerationValue in Enum.GetValues(typeof(AuxiliaryScanCodes)))
                 {
-                    var bitValue = (uint)(AuxiliaryScanCodes)enumerationValue;
-                    // Without the zero check, NO_ERROR would match every mask, because (x & 0) ==
-                    // 0 holds for any x.
-                    if ((bitValue != 0x0) && ((flatValueUint & bitValue) == bitValue))
+                    var bitValue = (uint)enumerationValue;
+                    // NO_ERROR is skipped: it would match every mask, because (x & 0) == 0 holds
+                    // for any x.
+                    if ((enumerationValue != AuxiliaryScanCodes.NO_ERROR) && ((flatValueUint & bitValue) == bitValue))
                     {
-                        resultList.Add((AuxiliaryScanCodes)enumerationValue);
+                        resultList.Add(enumerationValue);
                     }
                 }
             }

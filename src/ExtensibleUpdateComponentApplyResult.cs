@@ -34,10 +34,9 @@ namespace Torritix.LORVENIA.UA.Bradbury.API.Models
         {
             get
             {
-                int codeValue = ExtensibleCodeInt;
-                if (Enum.IsDefined(typeof(ExtensibleApplyResultCode), codeValue))
+                if (Enum.IsDefined(typeof(ExtensibleApplyResultCode), ExtensibleCodeInt))
                 {
-                    return (ExtensibleApplyResultCode)codeValue;
+                    return (ExtensibleApplyResultCode)ExtensibleCodeInt;
                 }
                 else
                 {

@@ -31,7 +31,7 @@ namespace Torritix.LORVENIA.UA.Bradbury.API.Models
             // both a null dereference and a division by zero. Example: 250 of 1000 bytes gives an
             // ItemCompletion of 0.25.
             var fraction = this.DriverInstallationInfo?.TotalBytesToDownload > 0 ?
-                (float)this.DriverInstallationInfo.BytesDownloaded / (float)this.DriverInstallationInfo.TotalBytesToDownload : 0;
+                (float)this.DriverInstallationInfo.BytesDownloaded / this.DriverInstallationInfo.TotalBytesToDownload : 0;
 
             return $"ClientRequestID: {ClientRequestID}; IsFinalResponse: {IsFinalResponse}; Stage: {Stage}; StageCompletion: {StageCompletion}; " +
                 $"ProgressCompletion: {ProgressCompletion}; OperationName: {OperationInfo?.OperationName}; OperationCategory: {OperationInfo?.OperationCategory}; " +
